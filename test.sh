@@ -41,6 +41,15 @@ expect "004 reflection" "$(run 004_MTF15)" "${t1[@]}" \
   'MTF15.MT1Q3' 't.Name: MT1Q3' 't.Namespace: MTF15' 'doSomething' \
   "${T[@]}" 'doing something' 'doing something'
 
+title "MT1Q4 - Create Insert Message" =; t0=("${T[@]}")
+title "Available message templates" -; t1=("${T[@]}")
+title "Insert element message body" -
+expect "005 insert message from MsgTemplates.xml" "$(run 005_MT1Q4 005_MT1Q4/bin/Debug)" \
+  "${t0[@]}" "${t1[@]}" insertElement '- insert an element *' "${T[@]}" \
+  '<key>key1</key>' '<name>testElement</name>' '<descr>test element</descr>' \
+  '<timeStamp>?*</timeStamp>' '<children>' '<key>key2</key>' '<key>key3</key>' '</children>' \
+  '<payload>' '<item>item1</item>' '<item>item2</item>' '</payload>'
+
 title "MT2Q2 - Functions that define and invoke processing" =
 expect "006 delegates define and run processing" "$(run 006_MTF15)" "${T[@]}" \
   'Persistent value of s1 = "second string"' 'Persistent value of s2 = "first string"'
