@@ -59,5 +59,14 @@ expect "007 clone()" "$(run 007_MTF15)" "${T[@]}" \
   Chico Harpo Groucho Gummo Zeppo 'returned clone of original object' \
   "returned object's list is clone of original object's list"
 
+# 008: each run must print twenty updates, and then the full total as its last value
+runs=
+for i in 1 2 3 4 5; do
+  out=$(run 008_MTF15)
+  runs+="$(grep -c ' on thread ' <<< "$out") updates, last:$(grep 'value of d' <<< "$out" | tail -n 1)"$'\n'
+done
+p='20 updates, last:  value of d = 30.5'
+expect "008 thread-safe wrapper from two threads" "$runs" "$p" "$p" "$p" "$p" "$p"
+
 echo "$pass passed, $fail failed"
 [ "$fail" -eq 0 ]

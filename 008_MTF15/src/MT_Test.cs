@@ -42,9 +42,9 @@ namespace MTF15
             {
                 for (int i = 0; i < 10; ++i)
                 {
-                    // The get and the set each take the lock on their own, so the lock is released
-                    // between reading the value and storing the sum.
-                    t.setValue(t.getValue() + 1.0);
+                    // Holding the wrapper's own lock makes the read, add and write one step, so
+                    // the other thread cannot store its sum in between.
+                    lock (t) { t.setValue(t.getValue() + 1.0); }
                     Console.Write("\n  value of d = {0} on thread {1}", t.getValue(), Thread.CurrentThread.ManagedThreadId);
                     Thread.Sleep(10);
                 }
@@ -53,7 +53,7 @@ namespace MTF15
             {
                 for (int i = 0; i < 10; ++i)
                 {
-                    t.setValue(t.getValue() + 2.0);
+                    lock (t) { t.setValue(t.getValue() + 2.0); }
                     Console.Write("\n  value of d = {0} on thread {1}", t.getValue(), Thread.CurrentThread.ManagedThreadId);
                     Thread.Sleep(5);
                 }
