@@ -43,7 +43,7 @@ namespace MT1Q4
                              // The element's tag name is the template name, so each second-level
                              // element must carry a <description> child or Value throws on null.
                              name = x.Name.ToString(),
-                             descr = x.Element("description").Value.ToString()
+                             descr = x.Element("description").Value
                          };
 
             // Deferred query: the elements are read only when this loop enumerates the sequence.
