@@ -19,7 +19,7 @@ namespace MTF15
       return result;
     }
     /// <summary>
-    /// Only new() lets this create T; class and Imp5q5 allow a reference type and calling say().
+    /// Only new() lets this create T; class and Imt5q5 allow a reference type and calling say().
     /// </summary>
     private T t = new T();
   }
