@@ -15,8 +15,7 @@ namespace MTF15
     public string say()
     {
       // The text names UseT<Talker> whatever T is, so it misreports other type arguments.
-      string result = "an instance of UseT<Talker> using " + t.say();
-      return result;
+      return "an instance of UseT<Talker> using " + t.say();
     }
     /// <summary>
     /// Only new() lets this create T; class and Imt5q5 allow a reference type and calling say().

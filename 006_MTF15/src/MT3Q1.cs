@@ -20,14 +20,13 @@ namespace MTF15
     {
       Console.Write("\n  define processing");
       // Building the lambda does not run it; the swap happens only when the delegate is invoked.
-      Action<PairOfStrings> act = (PairOfStrings pos) =>
+      return (PairOfStrings pos) =>
       {
         // The temp copy is needed because assigning s2 to s1 first would lose the old s1.
         string temp = pos.s1;
         pos.s1 = pos.s2;
         pos.s2 = temp;
       };
-      return act;
     }
     //----< invoke action delegate on pair of strings >-----
 
